@@ -1,0 +1,236 @@
+using System;
+using System.Management;
+
+public sealed class AppInfo
+{
+    /// <summary>
+    /// GPU序列号
+    /// </summary>
+    /// <returns>GPU序列号</returns>
+    public static String ListDeviceSerials()
+    {
+        // Each List method joins one WMI property from every instance of one class with commas, in
+        // enumeration order. It returns an empty string when nothing is read.
+        System.Text.StringBuilder ids = new System.Text.StringBuilder();
+        try
+        {
+            using (ManagementClass mc = new ManagementClass("Win32_VideoController"))
+            {
+                foreach (ManagementObject mo in mc.GetInstances())
+                {
+                    // Any exception, including a null property value, leaves the loop through the
+                    // empty catch. Values appended before it are still returned.
+                    ids.Append(mo.Properties["PNPDeviceID"].Value.ToString() + ",");
+                }
+            }
+        }
+        catch { }
+
+        // This drops the comma left by the last append, so "A,B," becomes "A,B".
+        if (ids.Length > 0)
+            ids.Remove(ids.Length - 1, 1);
+
+        return ids.ToString();
+    }
+
+    /// <summary>
+    /// GPU视频处理器
+    /// </summary>
+    /// <returns>GPU视频处理器</returns>
+    public static String ListDeviceIds()
+    {
+        System.Text.StringBuilder ids = new System.Text.StringBuilder();
+        try
+        {
+            using (ManagementClass mc = new ManagementClass("Win32_VideoController"))
+            {
+                foreach (ManagementObject mo in mc.GetInstances())
+                {
+                    // This reads ProcessorArchitecture from Win32_VideoController.
+                    ids.Append(mo.Properties["ProcessorArchitecture"].Value.ToString() + ",");
+                }
+            }
+        }
+        catch { }
+
+        if (ids.Length > 0)
+            ids.Remove(ids.Length - 1, 1);
+
+        return ids.ToString();
+    }
+
+    /// <summary>
+    /// CPU序列号
+    /// </summary>
+    /// <returns>CPU序列号</returns>
+    public static String ListDeviceUuids()
+    {
+        System.Text.StringBuilder ids = new System.Text.StringBuilder();
+        try
+        {
+            using (ManagementClass mc = new ManagementClass("Win32_Processor"))
+            {
+                foreach (ManagementObject mo in mc.GetInstances())
+                {
+                    ids.Append(mo.Properties["ProcessorId"].Value.ToString() + ",");
+                }
+            }
+        }
+        catch { }
+
+        if (ids.Length > 0)
+            ids.Remove(ids.Length - 1, 1);
+
+        return ids.ToString();
+    }
+
+    /// <summary>
+    /// 板卡序列号
+    /// </summary>
+    /// <returns>板卡序列号</returns>
+    public static String ListBoardSerials()
+    {
+        System.Text.StringBuilder ids = new System.Text.StringBuilder();
+        try
+        {
+            using (ManagementClass mc = new ManagementClass("Win32_BaseBoard"))
+            {
+                foreach (ManagementObject mo in mc.GetInstances())
+                {
+                    ids.Append(mo.Properties["SerialNumber"].Value.ToString() + ",");
+                }
+            }
+        }
+        catch { }
+
+        if (ids.Length > 0)
+            ids.Remove(ids.Length - 1, 1);
+
+        return ids.ToString();
+    }
+
+    /// <summary>
+    /// 主板序列号
+    /// </summary>
+    /// <returns>主板序列号</returns>
+    public static String ListBoardProducts()
+    {
+        System.Text.StringBuilder ids = new System.Text.StringBuilder();
+        try
+        {
+            // This reads SerialNumber from each Win32_DiskDrive instance.
+            using (ManagementClass mc = new ManagementClass("Win32_DiskDrive"))
+            {
+                foreach (ManagementObject mo in mc.GetInstances())
+                {
+                    ids.Append(mo.Properties["SerialNumber"].Value.ToString() + ",");
+                }
+            }
+        }
+        catch { }
+
+        if (ids.Length > 0)
+            ids.Remove(ids.Length - 1, 1);
+
+        return ids.ToString();
+    }
+
+    /// <summary>
+    /// 磁盘分区序列号
+    /// </summary>
+    /// <returns>磁盘分区序列号</returns>
+    public static String ListProcessorIds()
+    {
+        System.Text.StringBuilder ids = new System.Text.StringBuilder();
+        try
+        {
+            // This reads SerialNumber from each Win32_PhysicalMedia instance.
+            using (ManagementClass mc = new ManagementClass("Win32_PhysicalMedia"))
+            {
+                foreach (ManagementObject mo in mc.GetInstances())
+                {
+                    ids.Append(mo.Properties["SerialNumber"].Value.ToString() + ",");
+                }
+            }
+        }
+        catch { }
+
+        if (ids.Length > 0)
+            ids.Remove(ids.Length - 1, 1);
+
+        return ids.ToString();
+    }
+
+    /// <summary>
+    /// 磁盘分区盘符
+    /// </summary>
+    /// <returns>磁盘分区盘符</returns>
+    public static String ListDiskSerials()
+    {
+        System.Text.StringBuilder ids = new System.Text.StringBuilder();
+        try
+        {
+            using (ManagementClass mc = new ManagementClass("Win32_LogicalDisk"))
+            {
+                foreach (ManagementObject mo in mc.GetInstances())
+                {
+                    // DeviceID of a Win32_LogicalDisk is a drive name such as "C:".
+                    ids.Append(mo.Properties["DeviceID"].Value.ToString() + ",");
+                }
+            }
+        }
+        catch { }
+
+        if (ids.Length > 0)
+            ids.Remove(ids.Length - 1, 1);
+
+        return ids.ToString();
+    }
+
+    /// <summary>
+    /// 网卡MAC
+    /// </summary>
+    /// <returns>网卡MAC</returns>
+    public static String GetNetworkMacAddresses()
+    {
+        System.Text.StringBuilder ids = new System.Text.StringBuilder();
+        try
+        {
+            using (ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration"))
+            {
+                foreach (ManagementObject mo in mc.GetInstances())
+                {
+                    // Only adapters with IP enabled contribute an address.
+                    if ((bool)mo["IPEnabled"] == true)
+                    {
+                        if (mo["MacAddress"] == null)
+                            continue;
+                        // This catch skips a single adapter's address and lets the loop go on.
+                        try
+                        {
+                            ids.Append(mo["MacAddress"].ToString() + ",");
+                        }
+                        catch { }
+                    }
+                }
+            }
+        }
+        catch { }
+
+        if (ids.Length > 0)
+            ids.Remove(ids.Length - 1, 1);
+
+        return ids.ToString();
+    }
+
+    /// <summary>
+    /// 获取主机名
+    /// </summary>
+    /// <returns>主机名</returns>
+    public static String GetHostName()
+    {
+        // Unlike the WMI readers, this has no try, so errors reach the caller.
+        String hostname = System.Net.Dns.GetHostName();
+        return hostname;
+    }
+}

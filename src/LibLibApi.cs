@@ -1,0 +1,219 @@
+using RestSharp;
+using StableDiffusionBatchRunner;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+
+/// <summary>
+/// LibLib 在线文生图接口
+/// </summary>
+public sealed class LibLibApi
+{
+    /// <summary>
+    /// 获取模型查找表
+    /// </summary>
+    public static Dictionary<string, string> SearchModels()
+    {
+        // Returned even when the call fails, so a failed search gives an empty or partial table
+        // rather than null.
+        Dictionary<string, string> tb = new(); ;
+
+        try
+        {
+            // The base URL and the user agent come from ScraperForm static fields. Every call in
+            // this class builds a new client from them.
+            var client = new RestClient(ScraperForm.defaultTag)
+            {
+                UserAgent = ScraperForm.baseUrl
+            };
+            var request = new RestRequest("/creator/model/search", Method.POST);
+            request.AddHeader("x-client-wd", ScraperForm.apiKey);
+            LibLibModelSearchRequest searchRequest = new LibLibModelSearchRequest
+            {
+                modelTypeId = 1,
+                subscribeType = 1
+            };
+            request.AddJsonBody(searchRequest);
+            var response = client.Post<LibLibModelSearchResponse>(request);
+            if (response != null && response.Data != null && response.Data.data != null)
+            {
+                foreach (var responseItem in response.Data.data)
+                {
+                    // The key is model name, a tab, then version name. A duplicate key throws
+                    // inside Add, and the catch then returns only the entries added before it.
+                    tb.Add(responseItem.modelName + "\t" + responseItem.modelVersionName, responseItem.modelVersionId.ToString());
+                }
+            }
+        }
+        catch
+        {
+            // Do nothing
+        }
+        return tb;
+    }
+    /// <summary>
+    /// 获取生成构建参数
+    /// </summary>
+    public static Dictionary<string, Dictionary<string, string>> GetModelEnums()
+    {
+        // Outer keys are "model" and "sampler". Either one is missing if the service omits its
+        // group or parsing fails first.
+        Dictionary<string, Dictionary<string, string>> tb = new(); ;
+
+        try
+        {
+            var client = new RestClient(ScraperForm.defaultTag)
+            {
+                UserAgent = ScraperForm.baseUrl
+            };
+            var request = new RestRequest("/creator/enums/generate", Method.GET);
+            request.AddHeader("x-client-wd", ScraperForm.apiKey);
+            var response = client.Get<LibLibModelEnumsResponse>(request);
+            if (response != null && response.Data != null && response.Data.data != null)
+            {
+                foreach (var responseItem in response.Data.data)
+                {
+                    if (responseItem.name == "background")
+                    {
+                        Dictionary<string, string> tb2 = new();
+                        foreach (var item in responseItem.items)
+                        {
+                            // A null or unparsable t2i throws. That abandons the rest of the loop
+                            // and returns what was built so far.
+                            bool isT2i = bool.Parse(item.t2i);
+                            if (isT2i)
+                            {
+                                tb2.Add(item.text, item.value.ToString());
+                            }
+                        }
+                        // A second "background" group would throw here, because Dictionary.Add
+                        // rejects duplicate keys.
+                        tb.Add("model", tb2);
+                    }
+                    else if (responseItem.name == "sampling_method")
+                    {
+                        Dictionary<string, string> tb2 = new();
+                        foreach (var item in responseItem.items)
+                        {
+                            tb2.Add(item.text, item.value.ToString());
+                        }
+                        tb.Add("sampler", tb2);
+                    }
+                }
+            }
+        }
+        catch
+        {
+            // Do nothing
+        }
+        return tb;
+    }
+    /// <summary>
+    /// 提交文生图任务并等待完成
+    /// </summary>
+    public static void GenerateImage(int checkpointId, string prompt, string negativePrompt, int samplingMethod, int reserved, int imageCount, int samplingStep, float cfgScale, int imageWidth, int imageHeight, long seed, bool highResFix, float upscale, float denoise, int steps, int upscaler)
+    {
+
+        var client = new RestClient(ScraperForm.defaultTag)
+        {
+            UserAgent = ScraperForm.baseUrl
+        };
+        var request = new RestRequest("/creator/txt2img", Method.POST);
+        request.AddHeader("x-client-wd", ScraperForm.apiKey);
+        LibLibGenerateImageRequest reqImageRequest = new LibLibGenerateImageRequest
+        {
+            checkpointId = checkpointId,
+            frontCustomerReq = new LibLibFrontCustomerRequest
+            {
+                tabType = "creator"
+            },
+            text2img = new LibLibText2img
+            {
+                prompt = prompt,
+                negativePrompt = negativePrompt,
+                samplingMethod = samplingMethod,
+                samplingStep = samplingStep,
+                width = imageWidth,
+                height = imageHeight,
+                imgCount = imageCount,
+                cfgScale = cfgScale,
+                seed = seed
+            },
+            taskQueuePriority = 1
+        };
+        if (highResFix)
+        {
+            // A steps value of 0 means use the base sampling steps for the hires pass.
+            if (steps == 0)
+            {
+                steps = samplingStep;
+            }
+            reqImageRequest.text2img.hiResFix = 1;
+            // The hires pass is capped at 30 steps. For example, steps 40 sends 30.
+            reqImageRequest.text2img.hiresSteps = Math.Min(30, steps);
+            reqImageRequest.text2img.denoisingStrength = denoise;
+            reqImageRequest.text2img.hiResFixInfo = new LibLibHiResFixInfo
+            {
+                upscaler = upscaler,
+                upscaleBy = upscale,
+                resizeHeight = Math.Min(2048, (int)(upscale * reqImageRequest.text2img.height)),
+                resizeWidth = Math.Min(2048, (int)(upscale * reqImageRequest.text2img.width))
+            };
+        }
+        else
+        {
+            reqImageRequest.text2img.hiResFix = 0;
+        }
+        request.AddJsonBody(reqImageRequest);
+        var response2 = client.Post<LibLibGenerateImageResponse>(request);
+        // If submission fails or returns no positive task id, the method returns silently without
+        // logging.
+        if (response2 != null && response2.Data != null && response2.Data.data > 0)
+        {
+            // There is no timeout. A task that never reports 100% keeps this thread polling
+            // forever, and exceptions from polling propagate.
+            while (true)
+            {
+                bool flag = IsGenerationFinished(response2.Data.data);
+                if (flag)
+                {
+                    // Reverse lookup by value. If nothing matches, the key is null and the log
+                    // shows an empty name.
+                    string key = ScraperForm.pages.FirstOrDefault((x) => x.Value == checkpointId.ToString()).Key;
+                    string key2 = ScraperForm.categories.FirstOrDefault((x) => x.Value == samplingMethod.ToString()).Key;
+                    ScraperForm.log.Info(string.Format("Image successful with model {0}, sampler {1}, steps {2}, scale {3}, seed {4}", key, key2, samplingStep, cfgScale, seed));
+                    break;
+                }
+                // Polls every 3 seconds. This blocks the calling thread, so it must not run on the
+                // UI thread.
+                Thread.Sleep(3000);
+            }
+        }
+    }
+
+    public static bool IsGenerationFinished(int percentCode)
+    {
+        bool flag = false;
+        var client = new RestClient(ScraperForm.defaultTag)
+        {
+            UserAgent = ScraperForm.baseUrl
+        };
+        // The task id goes into the query string; the body only carries flag 0.
+        var request = new RestRequest($"/task/v2/processing/progress?_oc={percentCode}&_nc=AWR", Method.POST);
+        request.AddHeader("x-client-wd", ScraperForm.apiKey);
+        LibLibGenerateProgressRequest libLibGenerateProgressRequest = new LibLibGenerateProgressRequest { flag = 0 };
+        request.AddJsonBody(libLibGenerateProgressRequest);
+        var response = client.Post<LibLibGenerateProgressResponse>(request);
+        // A missing or malformed response counts as not finished and logs nothing.
+        if (response != null && response.Data != null && response.Data.data != null && response.Data.data.percentCompleted == 100)
+        {
+            flag = true;
+        }
+        else if (response != null && response.Data != null && response.Data.data != null)
+        {
+            ScraperForm.log.Info($"Image generating {response.Data.data.percentCompleted}%");
+        }
+        return flag;
+    }
+}
