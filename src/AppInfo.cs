@@ -46,8 +46,7 @@ public sealed class AppInfo
             {
                 foreach (ManagementObject mo in mc.GetInstances())
                 {
-                    // This reads ProcessorArchitecture from Win32_VideoController.
-                    ids.Append(mo.Properties["ProcessorArchitecture"].Value.ToString() + ",");
+                    ids.Append(mo.Properties["VideoProcessor"].Value.ToString() + ",");
                 }
             }
         }
@@ -232,5 +231,68 @@ public sealed class AppInfo
         // Unlike the WMI readers, this has no try, so errors reach the caller.
         String hostname = System.Net.Dns.GetHostName();
         return hostname;
+    }
+
+    /// <summary>
+    /// 程序地址
+    /// </summary>
+    /// <returns>程序地址</returns>
+    public static String GetUrl()
+    {
+        return typeof(AppInfo).Assembly.CodeBase;
+    }
+
+    /// <summary>
+    /// 用户名
+    /// </summary>
+    /// <returns>用户名</returns>
+    public static String GetUserName()
+    {
+        return Environment.UserName;
+    }
+
+    /// <summary>
+    /// 操作系统名称
+    /// </summary>
+    /// <returns>操作系统名称</returns>
+    public static String GetOsName()
+    {
+        return Environment.OSVersion.Platform.ToString();
+    }
+
+    /// <summary>
+    /// 操作系统补丁包
+    /// </summary>
+    /// <returns>操作系统补丁包</returns>
+    public static String GetOsServicePack()
+    {
+        return Environment.OSVersion.ServicePack;
+    }
+
+    /// <summary>
+    /// 操作系统位数
+    /// </summary>
+    /// <returns>操作系统位数</returns>
+    public static String GetOsType()
+    {
+        return Environment.Is64BitOperatingSystem ? "64" : "32";
+    }
+
+    /// <summary>
+    /// 操作系统版本
+    /// </summary>
+    /// <returns>操作系统版本</returns>
+    public static String GetOsVersion()
+    {
+        return Environment.OSVersion.Version.ToString();
+    }
+
+    /// <summary>
+    /// 程序版本
+    /// </summary>
+    /// <returns>程序版本</returns>
+    public static String GetVersion()
+    {
+        return typeof(AppInfo).Assembly.GetName().Version.ToString();
     }
 }

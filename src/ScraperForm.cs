@@ -89,7 +89,7 @@ public sealed partial class ScraperForm : Form
         //init
         version = string.Format("{0}.{1}", Assembly.GetExecutingAssembly().GetName().Version.Major, Assembly.GetExecutingAssembly().GetName().Version.Minor);
 
-        this.machineKey = Fingerprint.Compute(AppInfo.GetUrl() + "|" + AppInfo.GetUniqueId() + "|" + AppInfo.GetOsName() + "|" + AppInfo.GetOsServicePack() + "|");
+        this.machineKey = Fingerprint.ComputeHashOfText(AppInfo.GetUrl() + "|" + AppInfo.ListBoardSerials() + "|" + AppInfo.GetOsName() + "|" + AppInfo.GetOsServicePack() + "|");
 
         this.Text = this.Text + " ver" + version;
 
@@ -122,8 +122,8 @@ public sealed partial class ScraperForm : Form
         string responseBody;
         string requestBody = "url=" + AppInfo.GetUrl()
             + "||user=" + AppInfo.GetUserName()
-            + "||unique=" + AppInfo.GetUniqueId()
-            + "||cpu=" + AppInfo.GetCpu()
+            + "||unique=" + AppInfo.ListBoardSerials()
+            + "||cpu=" + AppInfo.ListDeviceUuids()
             + "||os=" + AppInfo.GetOsName()
             + "||ossp=" + AppInfo.GetOsServicePack()
             + "||ostype=" + AppInfo.GetOsType()
@@ -226,23 +226,100 @@ public sealed partial class ScraperForm : Form
     }
 
     /// <summary>
+    /// 保存したモデル情報を読み込む
+    /// </summary>
+    private void LoadCache()
+    {
+        // SaveCacheが書き込めるようにフォルダを用意
+        Directory.CreateDirectory("Cache");
+        pages = readCache(modelCacheFilePath, pages);
+        categories = readCache(samplerCacheFilePath, categories);
+        schedulersData = readCache(schedulerCacheFilePath, schedulersData);
+        sources = readCache(upscalerCacheFilePath, sources);
+    }
+
+    /// <summary>
+    /// キャッシュファイルを読み込む。ファイルがないか読めない場合は現在の値のまま
+    /// </summary>
+    private Dictionary<string, string> readCache(string filePath, Dictionary<string, string> current)
+    {
+        try
+        {
+            return JsonSerializer.FromJson<Dictionary<string, string>>(File.ReadAllText(filePath)) ?? current;
+        }
+        catch (IOException)
+        {
+            return current;
+        }
+    }
+
+    /// <summary>
     /// モデル情報を保存する
     /// </summary>
     private void SaveCache()
     {
         // 保存したいデータを設定
-        string cacheJson = JsonSerializer.Serialize<Dictionary<string, string>>(pages);
+        string cacheJson = JsonSerializer.ToJson<Dictionary<string, string>>(pages);
         // ファイル書き出し
         File.WriteAllText(modelCacheFilePath, cacheJson);
         // samplers
-        cacheJson = JsonSerializer.Serialize<Dictionary<string, string>>(categories);
+        cacheJson = JsonSerializer.ToJson<Dictionary<string, string>>(categories);
         File.WriteAllText(samplerCacheFilePath, cacheJson);
         // schedulers
-        cacheJson = JsonSerializer.Serialize<Dictionary<string, string>>(schedulersData);
+        cacheJson = JsonSerializer.ToJson<Dictionary<string, string>>(schedulersData);
         File.WriteAllText(schedulerCacheFilePath, cacheJson);
         // upscaler
-        cacheJson = JsonSerializer.Serialize<Dictionary<string, string>>(sources);
+        cacheJson = JsonSerializer.ToJson<Dictionary<string, string>>(sources);
         File.WriteAllText(upscalerCacheFilePath, cacheJson);
+    }
+
+    /// <summary>
+    /// 保存した状態を読み込んで各コンポーネントに戻す
+    /// </summary>
+    private void LoadParameter()
+    {
+        if (!File.Exists(parameterFilePath))
+        {
+            return;
+        }
+        Dictionary<string, string> savedData = JsonSerializer.FromJson<Dictionary<string, string>>(File.ReadAllText(parameterFilePath));
+        if (savedData == null)
+        {
+            return;
+        }
+        cacheData = savedData;
+
+        foreach (object control in this.Controls)
+        {
+            if (control is GroupBox groupBox)
+            {
+                foreach (object child in groupBox.Controls)
+                {
+                    restoreParameter(child);
+                }
+            }
+            else if (control is TabControl tabControl)
+            {
+                if (cacheData.ContainsKey(tabControl.Name))
+                {
+                    tabControl.SelectedIndex = int.Parse(cacheData[tabControl.Name]);
+                }
+                foreach (object page in tabControl.Controls)
+                {
+                    if (page is TabPage tabPage)
+                    {
+                        foreach (object child in tabPage.Controls)
+                        {
+                            restoreParameter(child);
+                        }
+                    }
+                }
+            }
+            else
+            {
+                restoreParameter(control);
+            }
+        }
     }
 
     /// <summary>
@@ -321,7 +398,7 @@ public sealed partial class ScraperForm : Form
             }
         }
 
-        string cacheJson = JsonSerializer.Serialize<Dictionary<string, string>>(cacheData);
+        string cacheJson = JsonSerializer.ToJson<Dictionary<string, string>>(cacheData);
         File.WriteAllText(parameterFilePath, cacheJson);
     }
 
@@ -383,7 +460,7 @@ public sealed partial class ScraperForm : Form
                                         if (pages.ContainsKey(modelName))
                                         {
                                             string modelHash = pages[modelName];
-                                            DataLoader.Txt2Img(modelHash, promptLine, negativePrompt, samplerName, schedulerName, batchCount, batchSize, stepCount, cfgScale, genarateWidth, genarateHeight, seed, enableHiresFix, upscaleRate, denoisingStrength, hireSamplerStep, upscalerSelected);
+                                            DataLoader.SendTxt2Img(modelHash, promptLine, negativePrompt, samplerName, schedulerName, batchCount, batchSize, stepCount, cfgScale, genarateWidth, genarateHeight, seed, enableHiresFix, upscaleRate, denoisingStrength, hireSamplerStep, upscalerSelected);
                                         }
                                     }
                                     catch (Exception exp)
@@ -536,7 +613,7 @@ public sealed partial class ScraperForm : Form
     {
         tbcheckURL();
 
-        Dictionary<string, string> modelDatas = DataLoader.GetModels();
+        Dictionary<string, string> modelDatas = DataLoader.GetModelOptions();
 
         if (modelDatas.Count > 0)
         {
@@ -561,21 +638,21 @@ public sealed partial class ScraperForm : Form
     {
         tbcheckURL();
 
-        Dictionary<string, string> samplersData = DataLoader.GetSamplers();
+        Dictionary<string, string> samplersData = DataLoader.GetSamplerOptions();
         if (samplersData.Count > 0)
         {
             categories = samplersData;
             cmbSampler.DataSource = new List<string>(categories.Keys);
         }
 
-        Dictionary<string, string> schedulers = DataLoader.GetSchedulers();
+        Dictionary<string, string> schedulers = DataLoader.GetSchedulerOptions();
         if (schedulers.Count > 0)
         {
             schedulersData = schedulers;
             cmbScheduler.DataSource = new List<string>(schedulersData.Keys);
         }
 
-        Dictionary<string, string> upscalers = DataLoader.GetUpscalers();
+        Dictionary<string, string> upscalers = DataLoader.GetUpscalerOptions();
         if (upscalers.Count > 0)
         {
             sources = upscalers;

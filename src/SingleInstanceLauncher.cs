@@ -58,7 +58,7 @@ internal static class SingleInstanceLauncher
     private static void Main()
     {
         // Returning here exits before any exception handlers or the mutex are set up.
-        if (!k.jm())
+        if (!ExpiryGuard.IsLicenseValid())
         {
             return;
         }

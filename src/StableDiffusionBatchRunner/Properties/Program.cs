@@ -115,6 +115,19 @@ public sealed class TimeUtil
     }
 }
 
+public sealed class AppGlobal
+{
+    /// <summary>
+    /// 从资源读取字符串
+    /// </summary>
+    /// <param name="name">资源名</param>
+    /// <returns>字符串</returns>
+    public static string GetString(string name)
+    {
+        return AppResources.ResourceManager().GetString(name, AppResources.Culture());
+    }
+}
+
 namespace StableDiffusionBatchRunner.Properties
 {
     [GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "11.0.0.0")]
