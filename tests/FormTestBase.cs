@@ -32,6 +32,33 @@ public abstract class FormTestBase : IDisposable
         return info.Invoke(target, args.Length == 0 && info.GetParameters().Length == 2 ? new object[] { target, EventArgs.Empty } : args);
     }
 
+    /// <summary>
+    /// Shows the window without its Load handler, whose licence check would end the process:
+    /// the test then calls the parts that follow the check itself.
+    /// </summary>
+    protected static ScraperForm ShowBehindCheck()
+    {
+        var form = new ScraperForm();
+        MethodInfo load = typeof(ScraperForm).GetMethod("Form1_Load", BindingFlags.Instance | BindingFlags.NonPublic);
+        form.Load -= (EventHandler)load.CreateDelegate(typeof(EventHandler), form);
+        form.Show();
+        return form;
+    }
+
+    /// <summary>
+    /// Pumps the window's messages until the condition holds or ten seconds pass.
+    /// </summary>
+    protected static bool WaitFor(Func<bool> condition)
+    {
+        DateTime end = DateTime.Now.AddSeconds(10);
+        while (!condition() && DateTime.Now < end)
+        {
+            System.Windows.Forms.Application.DoEvents();
+            System.Threading.Thread.Sleep(20);
+        }
+        return condition();
+    }
+
     protected static T Field<T>(object target, string field)
     {
         return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
