@@ -460,7 +460,7 @@ public sealed partial class ScraperForm : Form
                                         if (pages.ContainsKey(modelName))
                                         {
                                             string modelHash = pages[modelName];
-                                            DataLoader.SendTxt2Img(modelHash, promptLine, negativePrompt, samplerName, schedulerName, batchCount, batchSize, stepCount, cfgScale, genarateWidth, genarateHeight, seed, enableHiresFix, upscaleRate, denoisingStrength, hireSamplerStep, upscalerSelected);
+                                            DataLoader.SendTxt2Img(modelHash, promptLine, negativePrompt, samplerName, schedulerName, batchSize, batchCount, stepCount, cfgScale, genarateWidth, genarateHeight, seed, enableHiresFix, upscaleRate, denoisingStrength, hireSamplerStep, upscalerSelected);
                                         }
                                     }
                                     catch (Exception exp)
@@ -504,7 +504,7 @@ public sealed partial class ScraperForm : Form
                                     {
                                         upscaleHash = int.Parse(sources[upscalerSelected]);
                                     }
-                                    LibLibApi.GenerateImage(modelHash, promptLine, negativePrompt, sampleHash, batchCount, batchSize, stepCount, cfgScale, genarateWidth, genarateHeight, seed, enableHiresFix, upscaleRate, denoisingStrength, hireSamplerStep, upscaleHash);
+                                    LibLibApi.GenerateImage(modelHash, promptLine, negativePrompt, sampleHash, batchSize, batchCount, stepCount, cfgScale, genarateWidth, genarateHeight, seed, enableHiresFix, upscaleRate, denoisingStrength, hireSamplerStep, upscaleHash);
                                 }
                                 catch (Exception exp)
                                 {
@@ -623,7 +623,7 @@ public sealed partial class ScraperForm : Form
             txtInformation.Clear();
             foreach (string modelsName in modelDatas.Keys)
             {
-                txtInformation.Text += modelsName + ",";
+                txtInformation.Text += modelsName + Environment.NewLine;
             }
 
             log.Info("モデル情報取得");
@@ -869,7 +869,7 @@ public sealed partial class ScraperForm : Form
                 txtInformation.Clear();
                 foreach (string modelsName in modelDatas.Keys)
                 {
-                    txtInformation.Text += modelsName + ",";
+                    txtInformation.Text += modelsName + Environment.NewLine;
                 }
 
                 log.Info("モデル情報取得");
