@@ -15,7 +15,7 @@ public sealed partial class ScraperForm : Form
 {
     public static string baseUrl = "http://127.0.0.1:7861";
     public static Logger log = null;
-    public static string defaultTag = "default";
+    public static string defaultTag = System.Configuration.ConfigurationManager.AppSettings["LibLibUrl"];
 
     private string machineKey = string.Empty;
     private string version = string.Empty;
@@ -893,14 +893,14 @@ public sealed partial class ScraperForm : Form
         {
             Dictionary<string, Dictionary<string, string>> enums = LibLibApi.GetModelEnums();
 
-            Dictionary<string, string> samplersData = enums["samplers"];
+            Dictionary<string, string> samplersData = enums["sampler"];
             if (samplersData.Count > 0)
             {
                 categories = samplersData;
                 cmbSampler.DataSource = new List<string>(categories.Keys);
             }
 
-            Dictionary<string, string> upscalers = enums["upscalers"];
+            Dictionary<string, string> upscalers = enums["model"];
             if (upscalers.Count > 0)
             {
                 sources = upscalers;

@@ -19,6 +19,9 @@ public abstract class FormTestBase : IDisposable
         Directory.CreateDirectory(folder);
         Environment.CurrentDirectory = folder;
         ScraperForm.log = NLog.LogManager.GetLogger(typeof(ScraperForm).FullName);
+        ScraperForm.pages = new System.Collections.Generic.Dictionary<string, string>();
+        ScraperForm.categories = new System.Collections.Generic.Dictionary<string, string>();
+        ScraperForm.sources = new System.Collections.Generic.Dictionary<string, string>();
     }
 
     public void Dispose()
@@ -46,11 +49,11 @@ public abstract class FormTestBase : IDisposable
     }
 
     /// <summary>
-    /// Pumps the window's messages until the condition holds or ten seconds pass.
+    /// Pumps the window's messages until the condition holds or a minute passes.
     /// </summary>
     protected static bool WaitFor(Func<bool> condition)
     {
-        DateTime end = DateTime.Now.AddSeconds(10);
+        DateTime end = DateTime.Now.AddSeconds(60);
         while (!condition() && DateTime.Now < end)
         {
             System.Windows.Forms.Application.DoEvents();

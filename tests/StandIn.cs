@@ -51,13 +51,13 @@ public sealed class StandIn : IDisposable
     public string Url => "http://127.0.0.1:" + Port;
 
     /// <summary>
-    /// The JSON bodies of the requests taken so far whose line starts with the given method and path.
+    /// The JSON bodies (empty for none) of the requests taken so far with the given method and path.
     /// </summary>
     public List<string> Bodies(string methodAndPath)
     {
         lock (lines)
         {
-            return lines.Where(l => l.StartsWith(methodAndPath + " ")).Select(l => l.Substring(methodAndPath.Length + 1)).ToList();
+            return lines.Where(l => l == methodAndPath || l.StartsWith(methodAndPath + " ")).Select(l => l.Substring(methodAndPath.Length).Trim()).ToList();
         }
     }
 

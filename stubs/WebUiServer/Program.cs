@@ -8,10 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Security.Cryptography;
-using System.Text;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 internal static class Program
@@ -25,63 +22,38 @@ internal static class Program
     {
         int port = args.Length > 0 ? int.Parse(args[0]) : 7861;
         string modelsFolder = args.Length > 1 ? args[1] : "models";
-        var listener = new HttpListener();
-        listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        listener.Start();
-        Console.WriteLine("listening on http://127.0.0.1:" + port);
-        while (true)
+        StandInServer.Serve(port, (request, body) => Answer(request.Url.AbsolutePath, body, modelsFolder));
+    }
+
+    private static (int, object) Answer(string path, string body, string modelsFolder)
+    {
+        switch (path)
         {
-            HttpListenerContext context = listener.GetContext();
-            string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
-            Console.WriteLine(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + (body.Length > 0 ? " " + JToken.Parse(body).ToString(Formatting.None) : ""));
-            int status = 200;
-            object answer;
-            switch (context.Request.Url.AbsolutePath)
-            {
-                case "/sdapi/v1/sd-models":
-                    answer = ListModels(modelsFolder);
-                    break;
-                case "/sdapi/v1/samplers":
-                    answer = Samplers.Select(name => new { name, aliases = new string[0], options = new { } });
-                    break;
-                case "/sdapi/v1/schedulers":
-                    answer = Schedulers.Select(s => new { name = s[0], label = s[1] });
-                    break;
-                case "/sdapi/v1/latent-upscale-modes":
-                    answer = LatentUpscaleModes.Select(name => new { name });
-                    break;
-                case "/sdapi/v1/upscalers":
-                    answer = Upscalers.Select(name => new { name });
-                    break;
-                case "/sdapi/v1/txt2img":
-                    JObject request = JObject.Parse(body);
-                    string checkpoint = (string)request.SelectToken("override_settings.sd_model_checkpoint");
-                    string sampler = (string)request["sampler_name"];
-                    if (!ListModels(modelsFolder).Any(m => m.title == checkpoint || m.model_name == checkpoint))
-                    {
-                        status = 404;
-                        answer = new { detail = "Model not found: " + checkpoint };
-                    }
-                    else if (!Samplers.Contains(sampler))
-                    {
-                        status = 404;
-                        answer = new { detail = "Sampler not found: " + sampler };
-                    }
-                    else
-                    {
-                        answer = new { images = new string[0], parameters = request, info = "{}" };
-                    }
-                    break;
-                default:
-                    status = 404;
-                    answer = new { detail = "Not Found" };
-                    break;
-            }
-            byte[] bytes = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(answer));
-            context.Response.StatusCode = status;
-            context.Response.ContentType = "application/json";
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
+            case "/sdapi/v1/sd-models":
+                return (200, ListModels(modelsFolder));
+            case "/sdapi/v1/samplers":
+                return (200, Samplers.Select(name => new { name, aliases = new string[0], options = new { } }));
+            case "/sdapi/v1/schedulers":
+                return (200, Schedulers.Select(s => new { name = s[0], label = s[1] }));
+            case "/sdapi/v1/latent-upscale-modes":
+                return (200, LatentUpscaleModes.Select(name => new { name }));
+            case "/sdapi/v1/upscalers":
+                return (200, Upscalers.Select(name => new { name }));
+            case "/sdapi/v1/txt2img":
+                JObject request = JObject.Parse(body);
+                string checkpoint = (string)request.SelectToken("override_settings.sd_model_checkpoint");
+                string sampler = (string)request["sampler_name"];
+                if (!ListModels(modelsFolder).Any(m => m.title == checkpoint || m.model_name == checkpoint))
+                {
+                    return (404, new { detail = "Model not found: " + checkpoint });
+                }
+                if (!Samplers.Contains(sampler))
+                {
+                    return (404, new { detail = "Sampler not found: " + sampler });
+                }
+                return (200, new { images = new string[0], parameters = request, info = "{}" });
+            default:
+                return (404, new { detail = "Not Found" });
         }
     }
 
