@@ -278,11 +278,7 @@ public sealed partial class ScraperForm : Form
     /// </summary>
     private void LoadParameter()
     {
-        if (!File.Exists(parameterFilePath))
-        {
-            return;
-        }
-        Dictionary<string, string> savedData = JsonSerializer.FromJson<Dictionary<string, string>>(File.ReadAllText(parameterFilePath));
+        Dictionary<string, string> savedData = readCache(parameterFilePath, null);
         if (savedData == null)
         {
             return;
