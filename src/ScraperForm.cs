@@ -284,38 +284,13 @@ public sealed partial class ScraperForm : Form
             return;
         }
         cacheData = savedData;
-
-        foreach (object control in this.Controls)
+        walkParameterControls(tabControl =>
         {
-            if (control is GroupBox groupBox)
+            if (cacheData.ContainsKey(tabControl.Name))
             {
-                foreach (object child in groupBox.Controls)
-                {
-                    restoreParameter(child);
-                }
+                tabControl.SelectedIndex = int.Parse(cacheData[tabControl.Name]);
             }
-            else if (control is TabControl tabControl)
-            {
-                if (cacheData.ContainsKey(tabControl.Name))
-                {
-                    tabControl.SelectedIndex = int.Parse(cacheData[tabControl.Name]);
-                }
-                foreach (object page in tabControl.Controls)
-                {
-                    if (page is TabPage tabPage)
-                    {
-                        foreach (object child in tabPage.Controls)
-                        {
-                            restoreParameter(child);
-                        }
-                    }
-                }
-            }
-            else
-            {
-                restoreParameter(control);
-            }
-        }
+        }, restoreParameter);
     }
 
     /// <summary>
@@ -365,37 +340,47 @@ public sealed partial class ScraperForm : Form
     /// </summary>
     private void SaveParameter()
     {
+        walkParameterControls(tabControl => cacheData[tabControl.Name] = tabControl.SelectedIndex.ToString(), initParameter);
+
+        string cacheJson = JsonSerializer.ToJson<Dictionary<string, string>>(cacheData);
+        File.WriteAllText(parameterFilePath, cacheJson);
+    }
+
+    /// <summary>
+    /// 保存対象のコンポーネントを順に処理する（GroupBoxとTabPageの中も含む）
+    /// </summary>
+    /// <param name="onTabControl">TabControlごとの処理</param>
+    /// <param name="onControl">各コンポーネントの処理</param>
+    private void walkParameterControls(Action<TabControl> onTabControl, Action<Object> onControl)
+    {
         foreach (object control in this.Controls)
         {
             if (control is GroupBox groupBox)
             {
                 foreach (object child in groupBox.Controls)
                 {
-                    initParameter(child);
+                    onControl(child);
                 }
             }
             else if (control is TabControl tabControl)
             {
-                cacheData[tabControl.Name] = tabControl.SelectedIndex.ToString();
+                onTabControl(tabControl);
                 foreach (object page in tabControl.Controls)
                 {
                     if (page is TabPage tabPage)
                     {
                         foreach (object child in tabPage.Controls)
                         {
-                            initParameter(child);
+                            onControl(child);
                         }
                     }
                 }
             }
             else
             {
-                initParameter(control);
+                onControl(control);
             }
         }
-
-        string cacheJson = JsonSerializer.ToJson<Dictionary<string, string>>(cacheData);
-        File.WriteAllText(parameterFilePath, cacheJson);
     }
 
     /// <summary>
