@@ -291,6 +291,8 @@ public sealed partial class ScraperForm : Form
                 tabControl.SelectedIndex = int.Parse(cacheData[tabControl.Name]);
             }
         }, restoreParameter);
+        //開始値と終了値が互いの既定値で丸められないよう、すべて戻した後にもう一度戻す
+        walkParameterControls(tabControl => { }, restoreParameter);
     }
 
     /// <summary>

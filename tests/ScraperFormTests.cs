@@ -43,6 +43,10 @@ public class ScraperFormTests : FormTestBase
             Field<ComboBox>(form, "cmbSampler").SelectedIndex = 1;
             Field<TextBox>(form, "txtApiKey").Text = "key-1";
             Field<TabControl>(form, "tabControl1").SelectedIndex = 1;
+            Field<NumericUpDown>(form, "nudStepEnd").Value = 50;
+            Field<NumericUpDown>(form, "nudStepStart").Value = 40;
+            Field<NumericUpDown>(form, "nudCfgScaleEnd").Value = 12;
+            Field<NumericUpDown>(form, "nudCfgScaleStart").Value = 10;
             Call(form, "SaveParameter");
         }
 
@@ -56,6 +60,10 @@ public class ScraperFormTests : FormTestBase
             Assert.Equal(1, Field<ComboBox>(form, "cmbSampler").SelectedIndex);
             Assert.Equal("key-1", Field<TextBox>(form, "txtApiKey").Text);
             Assert.Equal(1, Field<TabControl>(form, "tabControl1").SelectedIndex);
+            Assert.Equal(40, Field<NumericUpDown>(form, "nudStepStart").Value);
+            Assert.Equal(50, Field<NumericUpDown>(form, "nudStepEnd").Value);
+            Assert.Equal(10, Field<NumericUpDown>(form, "nudCfgScaleStart").Value);
+            Assert.Equal(12, Field<NumericUpDown>(form, "nudCfgScaleEnd").Value);
         }
     }
 }
