@@ -122,6 +122,8 @@ public sealed class AppInfo
             {
                 foreach (ManagementObject mo in mc.GetInstances())
                 {
+                    if (mo.Properties["SerialNumber"].Value == null)
+                        continue;
                     ids.Append(mo.Properties["SerialNumber"].Value.ToString() + ",");
                 }
             }
@@ -148,6 +150,8 @@ public sealed class AppInfo
             {
                 foreach (ManagementObject mo in mc.GetInstances())
                 {
+                    if (mo.Properties["SerialNumber"].Value == null)
+                        continue;
                     ids.Append(mo.Properties["SerialNumber"].Value.ToString() + ",");
                 }
             }

@@ -11,6 +11,11 @@ using System.Threading;
 public sealed class LibLibApi
 {
     /// <summary>
+    /// 等待任务完成的最长时间，超过则放弃该任务
+    /// </summary>
+    public static TimeSpan generationTimeout = TimeSpan.FromMinutes(10);
+
+    /// <summary>
     /// 获取模型查找表
     /// </summary>
     public static Dictionary<string, string> SearchModels()
@@ -40,9 +45,9 @@ public sealed class LibLibApi
             {
                 foreach (var responseItem in response.Data.data)
                 {
-                    // The key is model name, a tab, then version name. A duplicate key throws
-                    // inside Add, and the catch then returns only the entries added before it.
-                    tb.Add(responseItem.modelName + "\t" + responseItem.modelVersionName, responseItem.modelVersionId.ToString());
+                    // The key is model name, a tab, then version name. A duplicate key keeps the
+                    // last version id given for it.
+                    tb[responseItem.modelName + "\t" + responseItem.modelVersionName] = responseItem.modelVersionId.ToString();
                 }
             }
         }
@@ -79,17 +84,15 @@ public sealed class LibLibApi
                         Dictionary<string, string> tb2 = new();
                         foreach (var item in responseItem.items)
                         {
-                            // A null or unparsable t2i throws. That abandons the rest of the loop
-                            // and returns what was built so far.
-                            bool isT2i = bool.Parse(item.t2i);
+                            // A null or unparsable t2i counts as false, and the item is skipped.
+                            bool.TryParse(item.t2i, out bool isT2i);
                             if (isT2i)
                             {
                                 tb2.Add(item.text, item.value.ToString());
                             }
                         }
-                        // A second "background" group would throw here, because Dictionary.Add
-                        // rejects duplicate keys.
-                        tb.Add("model", tb2);
+                        // A second "background" group replaces the first.
+                        tb["model"] = tb2;
                     }
                     else if (responseItem.name == "sampling_method")
                     {
@@ -98,7 +101,7 @@ public sealed class LibLibApi
                         {
                             tb2.Add(item.text, item.value.ToString());
                         }
-                        tb.Add("sampler", tb2);
+                        tb["sampler"] = tb2;
                     }
                 }
             }
@@ -167,12 +170,12 @@ public sealed class LibLibApi
         }
         request.AddJsonBody(reqImageRequest);
         var response2 = client.Post<LibLibGenerateImageResponse>(request);
-        // If submission fails or returns no positive task id, the method returns silently without
-        // logging.
+        // If submission fails or returns no positive task id, this throws, so the caller logs it.
         if (response2 != null && response2.Data != null && response2.Data.data > 0)
         {
-            // There is no timeout. A task that never reports 100% keeps this thread polling
-            // forever, and exceptions from polling propagate.
+            // A task that does not report 100% within generationTimeout throws TimeoutException.
+            // Exceptions from polling propagate.
+            DateTime deadline = DateTime.Now + generationTimeout;
             while (true)
             {
                 bool flag = IsGenerationFinished(response2.Data.data);
@@ -185,10 +188,18 @@ public sealed class LibLibApi
                     ScraperForm.log.Info(string.Format("Image successful with model {0}, sampler {1}, steps {2}, scale {3}, seed {4}", key, key2, samplingStep, cfgScale, seed));
                     break;
                 }
+                if (DateTime.Now > deadline)
+                {
+                    throw new TimeoutException(string.Format("Task {0} did not finish within {1}", response2.Data.data, generationTimeout));
+                }
                 // Polls every 3 seconds. This blocks the calling thread, so it must not run on the
                 // UI thread.
                 Thread.Sleep(3000);
             }
+        }
+        else
+        {
+            throw new InvalidOperationException(response2?.Data?.msg ?? response2?.ErrorMessage);
         }
     }
 

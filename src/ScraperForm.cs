@@ -514,10 +514,12 @@ public sealed partial class ScraperForm : Form
         if (workMode == WorkMode.WebUi)
         {
             btnExecute.Enabled = true;
+            btnLibLibExecute.Enabled = true;
         }
         else if (workMode == WorkMode.LibLib)
         {
             btnLibLibExecute.Enabled = true;
+            btnExecute.Enabled = true;
         }
 
         log.Info("バッチ実行終了");
@@ -659,6 +661,7 @@ public sealed partial class ScraperForm : Form
         {
             SaveParameter();
             btnExecute.Enabled = false;
+            btnLibLibExecute.Enabled = false;
 
             backgroundWorker.RunWorkerAsync();
         }
@@ -765,9 +768,9 @@ public sealed partial class ScraperForm : Form
         }
 
         cfgScaleList.Clear();
-        for (float cfg = cfgScaleStart; cfg <= cfgScaleEnd; cfg += cfgScaleStep)
+        for (decimal cfg = nudCfgScaleStart.Value; cfg <= nudCfgScaleEnd.Value; cfg += nudCfgScaleStep.Value)
         {
-            cfgScaleList.Add(cfg);
+            cfgScaleList.Add((float)cfg);
         }
 
         //全てにチェックが入っている場合は、全ての項目を処理する
@@ -907,6 +910,7 @@ public sealed partial class ScraperForm : Form
         {
             SaveParameter();
             btnLibLibExecute.Enabled = false;
+            btnExecute.Enabled = false;
 
             backgroundWorker.RunWorkerAsync();
         }

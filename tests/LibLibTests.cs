@@ -88,6 +88,41 @@ public class LibLibTests : FormTestBase, IDisposable
     }
 
     [Fact]
+    public void WhileABatchRunsTheWebUiTabCannotStartOne()
+    {
+        Call(form, "btnGetLibLibModels_Click");
+        Field<NumericUpDown>(form, "nudStepStart").Value = 30;
+        Field<NumericUpDown>(form, "nudCfgScaleEnd").Value = 7;
+        Field<TextBox>(form, "txtInformation").Text = "RealPhoto\tXL";
+        Field<TextBox>(form, "txtPrompt").Text = "a cat";
+        Call(form, "btnLibLibExecute_Click");
+        Assert.False(Field<Button>(form, "btnExecute").Enabled);
+        Assert.True(WaitFor(() => Field<Button>(form, "btnLibLibExecute").Enabled));
+        Assert.True(Field<Button>(form, "btnExecute").Enabled);
+    }
+
+    [Fact]
+    public void ATaskThatNeverFinishesIsGivenUpAndTheBatchGoesOn()
+    {
+        Call(form, "btnGetLibLibModels_Click");
+        Field<NumericUpDown>(form, "nudStepStart").Value = 30;
+        Field<NumericUpDown>(form, "nudCfgScaleEnd").Value = 7;
+        TimeSpan timeout = LibLibApi.generationTimeout;
+        LibLibApi.generationTimeout = TimeSpan.FromSeconds(1);
+        try
+        {
+            Assert.Equal(2, Execute("Unknown\tv0\r\nRealPhoto\tXL", 1).Count);
+        }
+        finally
+        {
+            LibLibApi.generationTimeout = timeout;
+        }
+        string log = Field<RichTextBox>(form, "rtbLog").Text;
+        Assert.Contains("err:プロンプトが保留中です。Unknown\tv0", log);
+        Assert.Contains("Image successful with model RealPhoto\tXL", log);
+    }
+
+    [Fact]
     public void AnEmptyApiKeyIsRefusedAndNothingIsSent()
     {
         Field<TextBox>(form, "txtApiKey").Text = "";

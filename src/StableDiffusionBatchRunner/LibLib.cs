@@ -102,8 +102,8 @@ public class LibLibModelEnumsResponseItem
     public List<LibLibModelEnumsResponseItemInfo>? items { get; set; }
 }
 /// <summary>
-/// t2i arrives as a string and is read with bool.Parse. Any value other than "true" or "false" (any
-/// case) throws.
+/// t2i arrives as a string and is read with bool.TryParse. Any value other than "true" or "false"
+/// (any case) counts as false.
 /// </summary>
 public class LibLibModelEnumsResponseItemInfo
 {
