@@ -50,9 +50,9 @@ public sealed partial class ScraperForm : Form
     private int stepStart;
     private int stepEnd;
     private int stepInterval;
-    private float cfgScaleStart;
-    private float cfgScaleEnd;
-    private float cfgScaleStep;
+    private decimal cfgScaleStart;
+    private decimal cfgScaleEnd;
+    private decimal cfgScaleStep;
     private int genarateWidth;
     private int genarateHeight;
     private bool enableHiresFix = false;
@@ -754,9 +754,9 @@ public sealed partial class ScraperForm : Form
         stepStart = (int)nudStepStart.Value;
         stepEnd = (int)nudStepEnd.Value;
         stepInterval = (int)nudStepInterval.Value;
-        cfgScaleStart = (float)nudCfgScaleStart.Value;
-        cfgScaleEnd = (float)nudCfgScaleEnd.Value;
-        cfgScaleStep = (float)nudCfgScaleStep.Value;
+        cfgScaleStart = nudCfgScaleStart.Value;
+        cfgScaleEnd = nudCfgScaleEnd.Value;
+        cfgScaleStep = nudCfgScaleStep.Value;
         genarateWidth = (int)nudWidth.Value;
         genarateHeight = (int)nudHeight.Value;
         waitMiliseconds = (int)nudWait.Value;
@@ -768,7 +768,7 @@ public sealed partial class ScraperForm : Form
         }
 
         cfgScaleList.Clear();
-        for (decimal cfg = nudCfgScaleStart.Value; cfg <= nudCfgScaleEnd.Value; cfg += nudCfgScaleStep.Value)
+        for (decimal cfg = cfgScaleStart; cfg <= cfgScaleEnd; cfg += cfgScaleStep)
         {
             cfgScaleList.Add((float)cfg);
         }
