@@ -1,6 +1,4 @@
 using System;
-using System.CodeDom.Compiler;
-using System.Configuration;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
@@ -73,75 +71,5 @@ public sealed class AesHelper
             }
         }
         return plainText;
-    }
-}
-
-public sealed class TimeUtil
-{
-    public TimeUtil()
-    {
-    }
-
-    public static long GetUnixTimestamp(bool milliseconds)
-    {
-        DateTime now;
-        long timestamp;
-        if (milliseconds)
-        {
-            now = DateTime.Now.ToUniversalTime();
-            timestamp = (now.Ticks - 621355968000000000L) / 10000L;
-        }
-        else
-        {
-            now = DateTime.Now.ToUniversalTime();
-            timestamp = (now.Ticks - 621355968000000000L) / 10000000L;
-        }
-        return timestamp;
-    }
-
-    public static DateTime FromUnixTimestamp(long timestamp, bool milliseconds)
-    {
-        DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-        DateTime result;
-        if (milliseconds)
-        {
-            result = startTime.AddTicks(timestamp * 10000L);
-        }
-        else
-        {
-            result = startTime.AddTicks(timestamp * 10000000L);
-        }
-        return result;
-    }
-}
-
-public sealed class AppGlobal
-{
-    /// <summary>
-    /// 从资源读取字符串
-    /// </summary>
-    /// <param name="name">资源名</param>
-    /// <returns>字符串</returns>
-    public static string GetString(string name)
-    {
-        return AppResources.ResourceManager().GetString(name, AppResources.Culture());
-    }
-}
-
-namespace StableDiffusionBatchRunner.Properties
-{
-    [GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "11.0.0.0")]
-    internal sealed class Settings : ApplicationSettingsBase
-    {
-        public Settings()
-        {
-        }
-
-        private static Settings defaultInstance = (Settings)SettingsBase.Synchronized(new Settings());
-
-        public static Settings GetDefaultInstance()
-        {
-            return defaultInstance;
-        }
     }
 }
