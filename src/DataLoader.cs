@@ -5,8 +5,8 @@ using System.Collections.Generic;
 
 
 /// <summary>
-/// Static calls to the service at ScraperForm.sourceUrl. Each call builds its own RestClient with
-/// ScraperForm.baseUrl as user agent.
+/// Static calls to the service at ScraperForm.webUiUrl. Each call builds its own RestClient with
+/// ScraperForm.userAgent as user agent.
 /// </summary>
 public sealed class DataLoader
 {
@@ -21,8 +21,8 @@ public sealed class DataLoader
         var rckv = new Dictionary<String, String>();
         try
         {
-            var client = new RestClient(ScraperForm.sourceUrl);
-            client.UserAgent = ScraperForm.baseUrl;
+            var client = new RestClient(ScraperForm.webUiUrl);
+            client.UserAgent = ScraperForm.userAgent;
             var request = new RestRequest(AppGlobal.GetString("StableDiffusionModelList"), Method.GET);
             response = client.Get<List<StableDiffusionModelItem>>(request);
             // A failed or empty response leaves the dictionary empty. A null Data throws, and the
@@ -51,8 +51,8 @@ public sealed class DataLoader
         var rckv = new Dictionary<String, String>();
         try
         {
-            var client = new RestClient(ScraperForm.sourceUrl);
-            client.UserAgent = ScraperForm.baseUrl;
+            var client = new RestClient(ScraperForm.webUiUrl);
+            client.UserAgent = ScraperForm.userAgent;
             var request = new RestRequest(AppGlobal.GetString("StableDiffusionSamplerList"), Method.GET);
             response = client.Get<List<StableDiffusionSamplerItem>>(request);
             if (response != null && response.Data.Count > 0)
@@ -83,8 +83,8 @@ public sealed class DataLoader
         var rckv = new Dictionary<String, String>();
         try
         {
-            var client = new RestClient(ScraperForm.sourceUrl);
-            client.UserAgent = ScraperForm.baseUrl;
+            var client = new RestClient(ScraperForm.webUiUrl);
+            client.UserAgent = ScraperForm.userAgent;
             var request = new RestRequest(AppGlobal.GetString("StableDiffusionSchedulerList"), Method.GET);
             response = client.Get<List<StableDiffusionSchedulerItem>>(request);
             if (response != null && response.Data.Count > 0)
@@ -109,8 +109,8 @@ public sealed class DataLoader
         var rckv = new Dictionary<String, String>();
         try
         {
-            var client = new RestClient(ScraperForm.sourceUrl);
-            client.UserAgent = ScraperForm.baseUrl;
+            var client = new RestClient(ScraperForm.webUiUrl);
+            client.UserAgent = ScraperForm.userAgent;
             var request = new RestRequest(AppGlobal.GetString("StableDiffusionLatentUpscaleModes"), Method.GET);
             var response = client.Get<List<StableDiffusionUpscaleItem>>(request);
             if (response != null && response.Data.Count > 0)
@@ -176,8 +176,8 @@ public sealed class DataLoader
         String hrUpscaler)
     {
         // There is no try here, so exceptions thrown while building or sending reach the caller.
-        var client = new RestClient(ScraperForm.sourceUrl);
-        client.UserAgent = ScraperForm.baseUrl;
+        var client = new RestClient(ScraperForm.webUiUrl);
+        client.UserAgent = ScraperForm.userAgent;
         var request = new RestRequest(AppGlobal.GetString("StableDiffusionTxt2Img"), Method.POST);
         var apiRequest = new StableDiffusionTxt2Img
         {

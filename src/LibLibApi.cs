@@ -28,9 +28,9 @@ public sealed class LibLibApi
         {
             // The base URL and the user agent come from ScraperForm static fields. Every call in
             // this class builds a new client from them.
-            var client = new RestClient(ScraperForm.defaultTag)
+            var client = new RestClient(ScraperForm.libLibUrl)
             {
-                UserAgent = ScraperForm.baseUrl
+                UserAgent = ScraperForm.userAgent
             };
             var request = new RestRequest("/creator/model/search", Method.POST);
             request.AddHeader("x-client-wd", ScraperForm.apiKey);
@@ -68,9 +68,9 @@ public sealed class LibLibApi
 
         try
         {
-            var client = new RestClient(ScraperForm.defaultTag)
+            var client = new RestClient(ScraperForm.libLibUrl)
             {
-                UserAgent = ScraperForm.baseUrl
+                UserAgent = ScraperForm.userAgent
             };
             var request = new RestRequest("/creator/enums/generate", Method.GET);
             request.AddHeader("x-client-wd", ScraperForm.apiKey);
@@ -118,9 +118,9 @@ public sealed class LibLibApi
     public static void GenerateImage(int checkpointId, string prompt, string negativePrompt, int samplingMethod, int reserved, int imageCount, int samplingStep, float cfgScale, int imageWidth, int imageHeight, long seed, bool highResFix, float upscale, float denoise, int steps, int upscaler)
     {
 
-        var client = new RestClient(ScraperForm.defaultTag)
+        var client = new RestClient(ScraperForm.libLibUrl)
         {
-            UserAgent = ScraperForm.baseUrl
+            UserAgent = ScraperForm.userAgent
         };
         var request = new RestRequest("/creator/txt2img", Method.POST);
         request.AddHeader("x-client-wd", ScraperForm.apiKey);
@@ -183,8 +183,8 @@ public sealed class LibLibApi
                 {
                     // Reverse lookup by value. If nothing matches, the key is null and the log
                     // shows an empty name.
-                    string key = ScraperForm.pages.FirstOrDefault((x) => x.Value == checkpointId.ToString()).Key;
-                    string key2 = ScraperForm.categories.FirstOrDefault((x) => x.Value == samplingMethod.ToString()).Key;
+                    string key = ScraperForm.modelsData.FirstOrDefault((x) => x.Value == checkpointId.ToString()).Key;
+                    string key2 = ScraperForm.samplersData.FirstOrDefault((x) => x.Value == samplingMethod.ToString()).Key;
                     ScraperForm.log.Info(string.Format("Image successful with model {0}, sampler {1}, steps {2}, scale {3}, seed {4}", key, key2, samplingStep, cfgScale, seed));
                     break;
                 }
@@ -206,9 +206,9 @@ public sealed class LibLibApi
     public static bool IsGenerationFinished(int percentCode)
     {
         bool flag = false;
-        var client = new RestClient(ScraperForm.defaultTag)
+        var client = new RestClient(ScraperForm.libLibUrl)
         {
-            UserAgent = ScraperForm.baseUrl
+            UserAgent = ScraperForm.userAgent
         };
         // The task id goes into the query string; the body only carries flag 0.
         var request = new RestRequest($"/task/v2/processing/progress?_oc={percentCode}&_nc=AWR", Method.POST);

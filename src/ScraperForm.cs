@@ -13,9 +13,9 @@ using System.Windows.Forms;
 
 public sealed partial class ScraperForm : Form
 {
-    public static string baseUrl = "http://127.0.0.1:7861";
+    public static string userAgent = "http://127.0.0.1:7861";
     public static Logger log = null;
-    public static string defaultTag = System.Configuration.ConfigurationManager.AppSettings["LibLibUrl"];
+    public static string libLibUrl = System.Configuration.ConfigurationManager.AppSettings["LibLibUrl"];
 
     private string machineKey = string.Empty;
     private string version = string.Empty;
@@ -28,11 +28,11 @@ public sealed partial class ScraperForm : Form
     private Dictionary<string, string> cacheData = new Dictionary<string, string>();
 
     //api
-    public static string sourceUrl;
+    public static string webUiUrl;
     public static string apiKey;
-    public static Dictionary<string, string> pages = new Dictionary<string, string>();
-    public static Dictionary<string, string> categories = new Dictionary<string, string>();
-    public static Dictionary<string, string> sources = new Dictionary<string, string>();
+    public static Dictionary<string, string> modelsData = new Dictionary<string, string>();
+    public static Dictionary<string, string> samplersData = new Dictionary<string, string>();
+    public static Dictionary<string, string> upscalersData = new Dictionary<string, string>();
 
     //batch paramter
     private List<string> modelList = new List<string>();
@@ -205,9 +205,9 @@ public sealed partial class ScraperForm : Form
     /// </summary>
     private void setComboBoxDataSource()
     {
-        cmbSampler.DataSource = new List<string>(categories.Keys);
+        cmbSampler.DataSource = new List<string>(samplersData.Keys);
         cmbScheduler.DataSource = new List<string>(schedulersData.Keys);
-        cmbUpscaler.DataSource = new List<string>(sources.Keys);
+        cmbUpscaler.DataSource = new List<string>(upscalersData.Keys);
     }
 
     /// <summary>
@@ -232,10 +232,10 @@ public sealed partial class ScraperForm : Form
     {
         // SaveCacheが書き込めるようにフォルダを用意
         Directory.CreateDirectory("Cache");
-        pages = readCache(modelCacheFilePath, pages);
-        categories = readCache(samplerCacheFilePath, categories);
+        modelsData = readCache(modelCacheFilePath, modelsData);
+        samplersData = readCache(samplerCacheFilePath, samplersData);
         schedulersData = readCache(schedulerCacheFilePath, schedulersData);
-        sources = readCache(upscalerCacheFilePath, sources);
+        upscalersData = readCache(upscalerCacheFilePath, upscalersData);
     }
 
     /// <summary>
@@ -259,17 +259,17 @@ public sealed partial class ScraperForm : Form
     private void SaveCache()
     {
         // 保存したいデータを設定
-        string cacheJson = JsonSerializer.ToJson<Dictionary<string, string>>(pages);
+        string cacheJson = JsonSerializer.ToJson<Dictionary<string, string>>(modelsData);
         // ファイル書き出し
         File.WriteAllText(modelCacheFilePath, cacheJson);
         // samplers
-        cacheJson = JsonSerializer.ToJson<Dictionary<string, string>>(categories);
+        cacheJson = JsonSerializer.ToJson<Dictionary<string, string>>(samplersData);
         File.WriteAllText(samplerCacheFilePath, cacheJson);
         // schedulers
         cacheJson = JsonSerializer.ToJson<Dictionary<string, string>>(schedulersData);
         File.WriteAllText(schedulerCacheFilePath, cacheJson);
         // upscaler
-        cacheJson = JsonSerializer.ToJson<Dictionary<string, string>>(sources);
+        cacheJson = JsonSerializer.ToJson<Dictionary<string, string>>(upscalersData);
         File.WriteAllText(upscalerCacheFilePath, cacheJson);
     }
 
@@ -440,9 +440,9 @@ public sealed partial class ScraperForm : Form
                                 {
                                     try
                                     {
-                                        if (pages.ContainsKey(modelName))
+                                        if (modelsData.ContainsKey(modelName))
                                         {
-                                            string modelHash = pages[modelName];
+                                            string modelHash = modelsData[modelName];
                                             DataLoader.SendTxt2Img(modelHash, promptLine, negativePrompt, samplerName, schedulerName, batchSize, batchCount, stepCount, cfgScale, genarateWidth, genarateHeight, seed, enableHiresFix, upscaleRate, denoisingStrength, hireSamplerStep, upscalerSelected);
                                         }
                                     }
@@ -475,17 +475,17 @@ public sealed partial class ScraperForm : Form
                                 try
                                 {
                                     int modelHash = 0, sampleHash = 0, upscaleHash = 0;
-                                    if (pages.ContainsKey(modelName))
+                                    if (modelsData.ContainsKey(modelName))
                                     {
-                                        modelHash = int.Parse(pages[modelName]);
+                                        modelHash = int.Parse(modelsData[modelName]);
                                     }
-                                    if (categories.ContainsKey(samplerName))
+                                    if (samplersData.ContainsKey(samplerName))
                                     {
-                                        sampleHash = int.Parse(categories[samplerName]);
+                                        sampleHash = int.Parse(samplersData[samplerName]);
                                     }
-                                    if (sources.ContainsKey(upscalerSelected))
+                                    if (upscalersData.ContainsKey(upscalerSelected))
                                     {
-                                        upscaleHash = int.Parse(sources[upscalerSelected]);
+                                        upscaleHash = int.Parse(upscalersData[upscalerSelected]);
                                     }
                                     LibLibApi.GenerateImage(modelHash, promptLine, negativePrompt, sampleHash, batchSize, batchCount, stepCount, cfgScale, genarateWidth, genarateHeight, seed, enableHiresFix, upscaleRate, denoisingStrength, hireSamplerStep, upscaleHash);
                                 }
@@ -586,10 +586,10 @@ public sealed partial class ScraperForm : Form
 
     private void tbcheckURL()
     {
-        sourceUrl = tbtxtURL.Text.Trim();
-        if (sourceUrl.EndsWith("/"))
+        webUiUrl = tbtxtURL.Text.Trim();
+        if (webUiUrl.EndsWith("/"))
         {
-            sourceUrl = sourceUrl.Substring(0, sourceUrl.Length - 1);
+            webUiUrl = webUiUrl.Substring(0, webUiUrl.Length - 1);
         }
     }
 
@@ -602,7 +602,7 @@ public sealed partial class ScraperForm : Form
 
         if (modelDatas.Count > 0)
         {
-            pages = modelDatas;
+            modelsData = modelDatas;
             SaveCache();
 
             txtInformation.Clear();
@@ -623,11 +623,11 @@ public sealed partial class ScraperForm : Form
     {
         tbcheckURL();
 
-        Dictionary<string, string> samplersData = DataLoader.GetSamplerOptions();
-        if (samplersData.Count > 0)
+        Dictionary<string, string> samplers = DataLoader.GetSamplerOptions();
+        if (samplers.Count > 0)
         {
-            categories = samplersData;
-            cmbSampler.DataSource = new List<string>(categories.Keys);
+            samplersData = samplers;
+            cmbSampler.DataSource = new List<string>(samplersData.Keys);
         }
 
         Dictionary<string, string> schedulers = DataLoader.GetSchedulerOptions();
@@ -640,8 +640,8 @@ public sealed partial class ScraperForm : Form
         Dictionary<string, string> upscalers = DataLoader.GetUpscalerOptions();
         if (upscalers.Count > 0)
         {
-            sources = upscalers;
-            cmbUpscaler.DataSource = new List<string>(sources.Keys);
+            upscalersData = upscalers;
+            cmbUpscaler.DataSource = new List<string>(upscalersData.Keys);
         }
 
         SaveCache();
@@ -653,7 +653,7 @@ public sealed partial class ScraperForm : Form
         tbcheckURL(); //URLのチェック
 
         //必須情報を記載
-        if (string.IsNullOrWhiteSpace(sourceUrl))
+        if (string.IsNullOrWhiteSpace(webUiUrl))
         {
             log.Error("WebUIに接続してください。");
         }
@@ -849,7 +849,7 @@ public sealed partial class ScraperForm : Form
 
             if (modelDatas.Count > 0)
             {
-                pages = modelDatas;
+                modelsData = modelDatas;
                 SaveCache();
 
                 txtInformation.Clear();
@@ -879,18 +879,18 @@ public sealed partial class ScraperForm : Form
         {
             Dictionary<string, Dictionary<string, string>> enums = LibLibApi.GetModelEnums();
 
-            Dictionary<string, string> samplersData = enums["sampler"];
-            if (samplersData.Count > 0)
+            Dictionary<string, string> samplers = enums["sampler"];
+            if (samplers.Count > 0)
             {
-                categories = samplersData;
-                cmbSampler.DataSource = new List<string>(categories.Keys);
+                samplersData = samplers;
+                cmbSampler.DataSource = new List<string>(samplersData.Keys);
             }
 
             Dictionary<string, string> upscalers = enums["model"];
             if (upscalers.Count > 0)
             {
-                sources = upscalers;
-                cmbUpscaler.DataSource = new List<string>(sources.Keys);
+                upscalersData = upscalers;
+                cmbUpscaler.DataSource = new List<string>(upscalersData.Keys);
             }
 
             SaveCache();

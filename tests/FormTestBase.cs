@@ -19,9 +19,9 @@ public abstract class FormTestBase : IDisposable
         Directory.CreateDirectory(folder);
         Environment.CurrentDirectory = folder;
         ScraperForm.log = NLog.LogManager.GetLogger(typeof(ScraperForm).FullName);
-        ScraperForm.pages = new System.Collections.Generic.Dictionary<string, string>();
-        ScraperForm.categories = new System.Collections.Generic.Dictionary<string, string>();
-        ScraperForm.sources = new System.Collections.Generic.Dictionary<string, string>();
+        ScraperForm.modelsData = new System.Collections.Generic.Dictionary<string, string>();
+        ScraperForm.samplersData = new System.Collections.Generic.Dictionary<string, string>();
+        ScraperForm.upscalersData = new System.Collections.Generic.Dictionary<string, string>();
     }
 
     public void Dispose()

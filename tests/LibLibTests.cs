@@ -13,7 +13,7 @@ public class LibLibTests : FormTestBase, IDisposable
     public LibLibTests()
     {
         server = new StandIn("LibLibServer", "key-1");
-        ScraperForm.defaultTag = server.Url;
+        ScraperForm.libLibUrl = server.Url;
         form = ShowBehindCheck();
         Call(form, "LoadCache");
         Field<TabControl>(form, "tabControl1").SelectedIndex = 1;
@@ -45,7 +45,7 @@ public class LibLibTests : FormTestBase, IDisposable
         Call(form, "btnGetLibLibModels_Click");
         string[] lines = Field<TextBox>(form, "txtInformation").Lines.Where(l => l.Length > 0).ToArray();
         Assert.Equal(new[] { "AnimeMix\tv1.0", "AnimeMix\tv2.0", "RealPhoto\tXL" }, lines);
-        Assert.Equal("205", ScraperForm.pages["RealPhoto\tXL"]);
+        Assert.Equal("205", ScraperForm.modelsData["RealPhoto\tXL"]);
     }
 
     [Fact]
@@ -138,7 +138,7 @@ public class LibLibTests : FormTestBase, IDisposable
     {
         Field<TextBox>(form, "txtApiKey").Text = "key-2";
         Call(form, "btnGetLibLibModels_Click");
-        Assert.Empty(ScraperForm.pages);
+        Assert.Empty(ScraperForm.modelsData);
         Assert.True(WaitFor(() => Field<RichTextBox>(form, "rtbLog").Text.Contains("モデル情報取得に失敗しました")));
     }
 }

@@ -10,22 +10,22 @@ public class ScraperFormTests : FormTestBase
         using (var form = new ScraperForm())
         {
             Call(form, "LoadCache");
-            ScraperForm.pages = new Dictionary<string, string> { { "model-a.safetensors [abc]", "model-a" } };
-            ScraperForm.categories = new Dictionary<string, string> { { "Euler a", "" } };
-            ScraperForm.sources = new Dictionary<string, string> { { "Latent", "" } };
+            ScraperForm.modelsData = new Dictionary<string, string> { { "model-a.safetensors [abc]", "model-a" } };
+            ScraperForm.samplersData = new Dictionary<string, string> { { "Euler a", "" } };
+            ScraperForm.upscalersData = new Dictionary<string, string> { { "Latent", "" } };
             Field<Dictionary<string, string>>(form, "schedulersData")["Karras"] = "karras";
             Call(form, "SaveCache");
         }
-        ScraperForm.pages = new Dictionary<string, string>();
-        ScraperForm.categories = new Dictionary<string, string>();
-        ScraperForm.sources = new Dictionary<string, string>();
+        ScraperForm.modelsData = new Dictionary<string, string>();
+        ScraperForm.samplersData = new Dictionary<string, string>();
+        ScraperForm.upscalersData = new Dictionary<string, string>();
 
         using (var form = new ScraperForm())
         {
             Call(form, "LoadCache");
-            Assert.Equal("model-a", ScraperForm.pages["model-a.safetensors [abc]"]);
-            Assert.True(ScraperForm.categories.ContainsKey("Euler a"));
-            Assert.True(ScraperForm.sources.ContainsKey("Latent"));
+            Assert.Equal("model-a", ScraperForm.modelsData["model-a.safetensors [abc]"]);
+            Assert.True(ScraperForm.samplersData.ContainsKey("Euler a"));
+            Assert.True(ScraperForm.upscalersData.ContainsKey("Latent"));
             Assert.Equal("karras", Field<Dictionary<string, string>>(form, "schedulersData")["Karras"]);
         }
     }
@@ -33,7 +33,7 @@ public class ScraperFormTests : FormTestBase
     [Fact]
     public void LoadParameterGivesBackWhatSaveParameterWrote()
     {
-        ScraperForm.categories = new Dictionary<string, string> { { "Euler", "" }, { "DDIM", "" } };
+        ScraperForm.samplersData = new Dictionary<string, string> { { "Euler", "" }, { "DDIM", "" } };
         using (var form = new ScraperForm())
         {
             Call(form, "setComboBoxDataSource");

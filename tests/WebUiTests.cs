@@ -46,7 +46,7 @@ public class WebUiTests : FormTestBase, IDisposable
         Assert.Equal(2, lines.Length);
         Assert.StartsWith("anime-v1.safetensors [", lines[0]);
         Assert.StartsWith("real-v2.safetensors [", lines[1]);
-        Assert.Equal("real-v2", ScraperForm.pages[lines[1]]);
+        Assert.Equal("real-v2", ScraperForm.modelsData[lines[1]]);
         Assert.Contains("real-v2", File.ReadAllText("Cache\\models.cache"));
     }
 
@@ -95,7 +95,7 @@ public class WebUiTests : FormTestBase, IDisposable
     public void AModelTheServerLacksIsLoggedAsAnError()
     {
         Call(form, "btnGetSamplers_Click");
-        ScraperForm.pages = new Dictionary<string, string> { { "gone [0]", "gone" } };
+        ScraperForm.modelsData = new Dictionary<string, string> { { "gone [0]", "gone" } };
         Field<NumericUpDown>(form, "nudStepStart").Value = 30;
         Field<NumericUpDown>(form, "nudCfgScaleEnd").Value = 7;
         Field<NumericUpDown>(form, "nudHiresUpscale").Value = 2;
