@@ -233,8 +233,7 @@ public sealed class AppInfo
     public static String GetHostName()
     {
         // Unlike the WMI readers, this has no try, so errors reach the caller.
-        String hostname = System.Net.Dns.GetHostName();
-        return hostname;
+        return System.Net.Dns.GetHostName();
     }
 
     /// <summary>

@@ -30,8 +30,7 @@ internal sealed class AppResources
     {
         if (resourceMan == null)
         {
-            ResourceManager resourceManager = new ResourceManager("StableDiffusionBatchRunner.Properties.Resources", typeof(AppResources).Assembly);
-            resourceMan = resourceManager;
+            resourceMan = new ResourceManager("StableDiffusionBatchRunner.Properties.Resources", typeof(AppResources).Assembly);
         }
         return resourceMan;
     }
@@ -59,7 +58,6 @@ internal sealed class AppResources
     /// </summary>
     internal static Icon GetAppIcon()
     {
-        object @object = ResourceManager().GetObject("Icon1", resourceCulture);
-        return (Icon)@object;
+        return (Icon)ResourceManager().GetObject("Icon1", resourceCulture);
     }
 }

@@ -18,7 +18,7 @@ public sealed class DataLoader
     {
         IRestResponse<List<StableDiffusionModelItem>> response;
         // Maps each model title to its model name.
-        var rckv = new Dictionary<String, String>();
+        var options = new Dictionary<String, String>();
         try
         {
             var client = new RestClient(ScraperForm.webUiUrl);
@@ -33,12 +33,12 @@ public sealed class DataLoader
                 {
                     // Add throws on a duplicate title. The catch then ends the loop, and only the
                     // entries added so far are returned.
-                    rckv.Add(item.title, item.model_name);
+                    options.Add(item.title, item.model_name);
                 }
             }
         }
         catch { }
-        return rckv;
+        return options;
     }
 
     /// <summary>
@@ -48,7 +48,7 @@ public sealed class DataLoader
     public static Dictionary<String, String> GetSamplerOptions()
     {
         IRestResponse<List<StableDiffusionSamplerItem>> response;
-        var rckv = new Dictionary<String, String>();
+        var options = new Dictionary<String, String>();
         try
         {
             var client = new RestClient(ScraperForm.webUiUrl);
@@ -65,12 +65,12 @@ public sealed class DataLoader
                     {
                         scheduler = item.options.scheduler;
                     }
-                    rckv.Add(item.name, scheduler);
+                    options.Add(item.name, scheduler);
                 }
             }
         }
         catch { }
-        return rckv;
+        return options;
     }
 
     /// <summary>
@@ -80,7 +80,7 @@ public sealed class DataLoader
     public static Dictionary<String, String> GetSchedulerOptions()
     {
         IRestResponse<List<StableDiffusionSchedulerItem>> response;
-        var rckv = new Dictionary<String, String>();
+        var options = new Dictionary<String, String>();
         try
         {
             var client = new RestClient(ScraperForm.webUiUrl);
@@ -92,12 +92,12 @@ public sealed class DataLoader
                 foreach (var item in response.Data)
                 {
                     // The key is the label, and the value is the name sent to the service.
-                    rckv.Add(item.label, item.name);
+                    options.Add(item.label, item.name);
                 }
             }
         }
         catch { }
-        return rckv;
+        return options;
     }
 
     /// <summary>
@@ -106,7 +106,7 @@ public sealed class DataLoader
     /// <returns>增强名称列表</returns>
     public static Dictionary<String, String> GetUpscalerOptions()
     {
-        var rckv = new Dictionary<String, String>();
+        var options = new Dictionary<String, String>();
         try
         {
             var client = new RestClient(ScraperForm.webUiUrl);
@@ -119,7 +119,7 @@ public sealed class DataLoader
                 {
                     // Both lists go into one dictionary whose values stay empty. A name seen twice
                     // throws on Add, and everything after it is skipped.
-                    rckv.Add(item.name, String.Empty);
+                    options.Add(item.name, String.Empty);
                 }
             }
             request = new RestRequest(AppGlobal.GetString("StableDiffusionUpscalers"), Method.GET);
@@ -128,12 +128,12 @@ public sealed class DataLoader
             {
                 foreach (var item in response.Data)
                 {
-                    rckv.Add(item.name, String.Empty);
+                    options.Add(item.name, String.Empty);
                 }
             }
         }
         catch { }
-        return rckv;
+        return options;
     }
 
     /// <summary>

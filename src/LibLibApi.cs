@@ -22,7 +22,7 @@ public sealed class LibLibApi
     {
         // Returned even when the call fails, so a failed search gives an empty or partial table
         // rather than null.
-        Dictionary<string, string> tb = new(); ;
+        Dictionary<string, string> models = new();
 
         try
         {
@@ -47,7 +47,7 @@ public sealed class LibLibApi
                 {
                     // The key is model name, a tab, then version name. A duplicate key keeps the
                     // last version id given for it.
-                    tb[responseItem.modelName + "\t" + responseItem.modelVersionName] = responseItem.modelVersionId.ToString();
+                    models[responseItem.modelName + "\t" + responseItem.modelVersionName] = responseItem.modelVersionId.ToString();
                 }
             }
         }
@@ -55,7 +55,7 @@ public sealed class LibLibApi
         {
             // Do nothing
         }
-        return tb;
+        return models;
     }
     /// <summary>
     /// 获取生成构建参数
@@ -64,7 +64,7 @@ public sealed class LibLibApi
     {
         // Outer keys are "model" and "sampler". Either one is missing if the service omits its
         // group or parsing fails first.
-        Dictionary<string, Dictionary<string, string>> tb = new(); ;
+        Dictionary<string, Dictionary<string, string>> enums = new();
 
         try
         {
@@ -81,27 +81,27 @@ public sealed class LibLibApi
                 {
                     if (responseItem.name == "background")
                     {
-                        Dictionary<string, string> tb2 = new();
+                        Dictionary<string, string> upscalers = new();
                         foreach (var item in responseItem.items)
                         {
                             // A null or unparsable t2i counts as false, and the item is skipped.
                             bool.TryParse(item.t2i, out bool isT2i);
                             if (isT2i)
                             {
-                                tb2.Add(item.text, item.value.ToString());
+                                upscalers.Add(item.text, item.value.ToString());
                             }
                         }
                         // A second "background" group replaces the first.
-                        tb["model"] = tb2;
+                        enums["model"] = upscalers;
                     }
                     else if (responseItem.name == "sampling_method")
                     {
-                        Dictionary<string, string> tb2 = new();
+                        Dictionary<string, string> samplers = new();
                         foreach (var item in responseItem.items)
                         {
-                            tb2.Add(item.text, item.value.ToString());
+                            samplers.Add(item.text, item.value.ToString());
                         }
-                        tb["sampler"] = tb2;
+                        enums["sampler"] = samplers;
                     }
                 }
             }
@@ -110,7 +110,7 @@ public sealed class LibLibApi
         {
             // Do nothing
         }
-        return tb;
+        return enums;
     }
     /// <summary>
     /// 提交文生图任务并等待完成
@@ -169,28 +169,27 @@ public sealed class LibLibApi
             reqImageRequest.text2img.hiResFix = 0;
         }
         request.AddJsonBody(reqImageRequest);
-        var response2 = client.Post<LibLibGenerateImageResponse>(request);
+        var response = client.Post<LibLibGenerateImageResponse>(request);
         // If submission fails or returns no positive task id, this throws, so the caller logs it.
-        if (response2 != null && response2.Data != null && response2.Data.data > 0)
+        if (response != null && response.Data != null && response.Data.data > 0)
         {
             // A task that does not report 100% within generationTimeout throws TimeoutException.
             // Exceptions from polling propagate.
             DateTime deadline = DateTime.Now + generationTimeout;
             while (true)
             {
-                bool flag = IsGenerationFinished(response2.Data.data);
-                if (flag)
+                if (IsGenerationFinished(response.Data.data))
                 {
                     // Reverse lookup by value. If nothing matches, the key is null and the log
                     // shows an empty name.
-                    string key = ScraperForm.modelsData.FirstOrDefault((x) => x.Value == checkpointId.ToString()).Key;
-                    string key2 = ScraperForm.samplersData.FirstOrDefault((x) => x.Value == samplingMethod.ToString()).Key;
-                    ScraperForm.log.Info(string.Format("Image successful with model {0}, sampler {1}, steps {2}, scale {3}, seed {4}", key, key2, samplingStep, cfgScale, seed));
+                    string modelName = ScraperForm.modelsData.FirstOrDefault((x) => x.Value == checkpointId.ToString()).Key;
+                    string samplerName = ScraperForm.samplersData.FirstOrDefault((x) => x.Value == samplingMethod.ToString()).Key;
+                    ScraperForm.log.Info(string.Format("Image successful with model {0}, sampler {1}, steps {2}, scale {3}, seed {4}", modelName, samplerName, samplingStep, cfgScale, seed));
                     break;
                 }
                 if (DateTime.Now > deadline)
                 {
-                    throw new TimeoutException(string.Format("Task {0} did not finish within {1}", response2.Data.data, generationTimeout));
+                    throw new TimeoutException(string.Format("Task {0} did not finish within {1}", response.Data.data, generationTimeout));
                 }
                 // Polls every 3 seconds. This blocks the calling thread, so it must not run on the
                 // UI thread.
@@ -199,19 +198,19 @@ public sealed class LibLibApi
         }
         else
         {
-            throw new InvalidOperationException(response2?.Data?.msg ?? response2?.ErrorMessage);
+            throw new InvalidOperationException(response?.Data?.msg ?? response?.ErrorMessage);
         }
     }
 
-    public static bool IsGenerationFinished(int percentCode)
+    public static bool IsGenerationFinished(int taskId)
     {
-        bool flag = false;
+        bool finished = false;
         var client = new RestClient(ScraperForm.libLibUrl)
         {
             UserAgent = ScraperForm.userAgent
         };
         // The task id goes into the query string; the body only carries flag 0.
-        var request = new RestRequest($"/task/v2/processing/progress?_oc={percentCode}&_nc=AWR", Method.POST);
+        var request = new RestRequest($"/task/v2/processing/progress?_oc={taskId}&_nc=AWR", Method.POST);
         request.AddHeader("x-client-wd", ScraperForm.apiKey);
         LibLibGenerateProgressRequest libLibGenerateProgressRequest = new LibLibGenerateProgressRequest { flag = 0 };
         request.AddJsonBody(libLibGenerateProgressRequest);
@@ -219,12 +218,12 @@ public sealed class LibLibApi
         // A missing or malformed response counts as not finished and logs nothing.
         if (response != null && response.Data != null && response.Data.data != null && response.Data.data.percentCompleted == 100)
         {
-            flag = true;
+            finished = true;
         }
         else if (response != null && response.Data != null && response.Data.data != null)
         {
             ScraperForm.log.Info($"Image generating {response.Data.data.percentCompleted}%");
         }
-        return flag;
+        return finished;
     }
 }

@@ -342,7 +342,7 @@ public sealed partial class ScraperForm : Form
     /// </summary>
     private void SaveParameter()
     {
-        walkParameterControls(tabControl => cacheData[tabControl.Name] = tabControl.SelectedIndex.ToString(), initParameter);
+        walkParameterControls(tabControl => cacheData[tabControl.Name] = tabControl.SelectedIndex.ToString(), storeParameter);
 
         string cacheJson = JsonSerializer.ToJson<Dictionary<string, string>>(cacheData);
         File.WriteAllText(parameterFilePath, cacheJson);
@@ -389,7 +389,7 @@ public sealed partial class ScraperForm : Form
     /// 各コンポーネントの状態を保存する処理を実行する
     /// </summary>
     /// <param name="component"></param>
-    private void initParameter(Object component)
+    private void storeParameter(Object component)
     {
         if (component is TextBox textBoxCmp)
         {
@@ -442,8 +442,8 @@ public sealed partial class ScraperForm : Form
                                     {
                                         if (modelsData.ContainsKey(modelName))
                                         {
-                                            string modelHash = modelsData[modelName];
-                                            DataLoader.SendTxt2Img(modelHash, promptLine, negativePrompt, samplerName, schedulerName, batchSize, batchCount, stepCount, cfgScale, genarateWidth, genarateHeight, seed, enableHiresFix, upscaleRate, denoisingStrength, hireSamplerStep, upscalerSelected);
+                                            string modelCheckpoint = modelsData[modelName];
+                                            DataLoader.SendTxt2Img(modelCheckpoint, promptLine, negativePrompt, samplerName, schedulerName, batchSize, batchCount, stepCount, cfgScale, genarateWidth, genarateHeight, seed, enableHiresFix, upscaleRate, denoisingStrength, hireSamplerStep, upscalerSelected);
                                         }
                                     }
                                     catch (Exception exp)
@@ -474,20 +474,20 @@ public sealed partial class ScraperForm : Form
                             {
                                 try
                                 {
-                                    int modelHash = 0, sampleHash = 0, upscaleHash = 0;
+                                    int modelId = 0, samplerId = 0, upscalerId = 0;
                                     if (modelsData.ContainsKey(modelName))
                                     {
-                                        modelHash = int.Parse(modelsData[modelName]);
+                                        modelId = int.Parse(modelsData[modelName]);
                                     }
                                     if (samplersData.ContainsKey(samplerName))
                                     {
-                                        sampleHash = int.Parse(samplersData[samplerName]);
+                                        samplerId = int.Parse(samplersData[samplerName]);
                                     }
                                     if (upscalersData.ContainsKey(upscalerSelected))
                                     {
-                                        upscaleHash = int.Parse(upscalersData[upscalerSelected]);
+                                        upscalerId = int.Parse(upscalersData[upscalerSelected]);
                                     }
-                                    LibLibApi.GenerateImage(modelHash, promptLine, negativePrompt, sampleHash, batchSize, batchCount, stepCount, cfgScale, genarateWidth, genarateHeight, seed, enableHiresFix, upscaleRate, denoisingStrength, hireSamplerStep, upscaleHash);
+                                    LibLibApi.GenerateImage(modelId, promptLine, negativePrompt, samplerId, batchSize, batchCount, stepCount, cfgScale, genarateWidth, genarateHeight, seed, enableHiresFix, upscaleRate, denoisingStrength, hireSamplerStep, upscalerId);
                                 }
                                 catch (Exception exp)
                                 {

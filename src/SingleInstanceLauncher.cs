@@ -117,7 +117,7 @@ internal static class SingleInstanceLauncher
     }
 
     // 整理异常信息
-    private static string ExceptionLogger(Exception e, string isTerminating)
+    private static string ExceptionLogger(Exception e, string description)
     {
         // Each entry ends with a dashed separator, so appended crashes stay distinguishable in one
         // file.
@@ -133,7 +133,7 @@ internal static class SingleInstanceLauncher
         }
         else
         {
-            exLog.AppendLine("未处理的异常:" + isTerminating);
+            exLog.AppendLine("未处理的异常:" + description);
         }
         exLog.AppendLine("--------------------------------------------------------------------");
         return exLog.ToString();
