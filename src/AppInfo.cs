@@ -37,7 +37,7 @@ public sealed class AppInfo
     /// GPU视频处理器
     /// </summary>
     /// <returns>GPU视频处理器</returns>
-    public static String ListDeviceIds()
+    public static String ListGpuProcessors()
     {
         System.Text.StringBuilder ids = new System.Text.StringBuilder();
         try
@@ -109,10 +109,10 @@ public sealed class AppInfo
     }
 
     /// <summary>
-    /// 主板序列号
+    /// 硬盘序列号
     /// </summary>
-    /// <returns>主板序列号</returns>
-    public static String ListBoardProducts()
+    /// <returns>硬盘序列号</returns>
+    public static String ListDiskDriveSerials()
     {
         System.Text.StringBuilder ids = new System.Text.StringBuilder();
         try
@@ -137,10 +137,10 @@ public sealed class AppInfo
     }
 
     /// <summary>
-    /// 磁盘分区序列号
+    /// 物理介质序列号
     /// </summary>
-    /// <returns>磁盘分区序列号</returns>
-    public static String ListProcessorIds()
+    /// <returns>物理介质序列号</returns>
+    public static String ListPhysicalMediaSerials()
     {
         System.Text.StringBuilder ids = new System.Text.StringBuilder();
         try
@@ -168,7 +168,7 @@ public sealed class AppInfo
     /// 磁盘分区盘符
     /// </summary>
     /// <returns>磁盘分区盘符</returns>
-    public static String ListDiskSerials()
+    public static String ListDriveLetters()
     {
         System.Text.StringBuilder ids = new System.Text.StringBuilder();
         try
