@@ -5,11 +5,11 @@ using System.Windows.Forms;
 sealed partial class MessageDialog
 {
     /// <summary>
-    /// altTitle が選ぶアイコンの画像を返す。"Info" と不明な値は情報アイコン。
+    /// iconName が選ぶアイコンの画像を返す。"Info" と不明な値は情報アイコン。
     /// </summary>
-    private static Image GetImageResource(String altTitle)
+    private static Image GetImageResource(String iconName)
     {
-        switch (altTitle)
+        switch (iconName)
         {
             case "Error": return SystemIcons.Error.ToBitmap();
             case "Warning": return SystemIcons.Warning.ToBitmap();

@@ -11,15 +11,15 @@ sealed partial class MessageDialog : Form
       : this(text, title, "Info", buttons)
     { }
     /// <summary>
-    /// altTitle picks the icon. The shorter constructors pass "Info" and OK.
+    /// iconName picks the icon. The shorter constructors pass "Info" and OK.
     /// </summary>
-    public MessageDialog(String text, String title, String altTitle, MessageBoxButtons buttons)
+    public MessageDialog(String text, String title, String iconName, MessageBoxButtons buttons)
     {
         Label label = new Label();
         PictureBox picture = new PictureBox();
         // Layout is suspended while the controls are set up, then resumed once at the end.
         this.SuspendLayout();
-        picture.Image = GetImageResource(altTitle);
+        picture.Image = GetImageResource(iconName);
         picture.Location = new Point(8, 8);
         picture.Size = new Size(48, 48);
         picture.TabStop = false;
