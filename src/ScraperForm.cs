@@ -511,16 +511,8 @@ public sealed partial class ScraperForm : Form
     /// <param name="e"></param>
     private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
-        if (workMode == WorkMode.WebUi)
-        {
-            btnExecute.Enabled = true;
-            btnLibLibExecute.Enabled = true;
-        }
-        else if (workMode == WorkMode.LibLib)
-        {
-            btnLibLibExecute.Enabled = true;
-            btnExecute.Enabled = true;
-        }
+        btnExecute.Enabled = true;
+        btnLibLibExecute.Enabled = true;
 
         log.Info("バッチ実行終了");
     }
